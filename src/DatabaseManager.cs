@@ -690,7 +690,11 @@ namespace AutoMate.Utilities.Database
             deleteStatements.Add("DELETE FROM \"notifications\"");
             deleteStatements.Add("DELETE FROM \"databasetriggerconstructs\"");
             deleteStatements.Add("DELETE FROM \"sharepointtriggerconstructs\"");
+            deleteStatements.Add("DELETE FROM \"instances\"");
             deleteStatements.Add("DELETE FROM \"apipermissions\"");
+            deleteStatements.Add("DELETE FROM \"taskstepevents\"");
+            deleteStatements.Add("DELETE FROM \"emailtriggerconstructs\"");
+            deleteStatements.Add("DELETE FROM \"emailfilters\"");
 
             // No foreign keys are declared, so the order of the deletes does not matter.
             try

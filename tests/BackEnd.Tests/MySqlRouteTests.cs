@@ -60,10 +60,13 @@ namespace BackEnd.Tests
             DatabaseManager.CreateTablesViaMySql(ConnectionString);
             Query("INSERT INTO bpasystem (ID, SchemaVersion) VALUES (@p0, @p1)", "1", "1.0");
             Query("INSERT INTO folderconstructs (ResourceID) VALUES (@p0)", "1");
+            Query("INSERT INTO taskstepevents (ID) VALUES (@p0)", "1");
+            Query("INSERT INTO emailfilters (ID, EmailTriggerID) VALUES (@p0, @p1)", "1", "1");
 
             DatabaseManager.ClearTablesViaMySql(ConnectionString);
 
-            Assert.Equal(new[] { "0", "0" }, Query("SELECT COUNT(*) FROM bpasystem; SELECT COUNT(*) FROM folderconstructs"));
+            Assert.Equal(new[] { "0", "0", "0", "0" }, Query("SELECT COUNT(*) FROM bpasystem; SELECT COUNT(*) FROM folderconstructs; " +
+                "SELECT COUNT(*) FROM taskstepevents; SELECT COUNT(*) FROM emailfilters"));
             Assert.Equal(Schema.Tables, Tables());
         }
 
