@@ -22,22 +22,8 @@ namespace BackEnd.Tests
             Query($"DROP DATABASE {database}; CREATE DATABASE {database}");
         }
 
-        private static List<string> Query(string sql, params object[] values)
-        {
-            using var conn = new MySqlConnection(ConnectionString);
-            conn.Open();
-            using var command = new MySqlCommand(sql, conn);
-            for (int i = 0; i < values.Length; i++)
-                command.Parameters.AddWithValue("@p" + i, values[i]);
-            using var reader = command.ExecuteReader();
-            var results = new List<string>();
-            do
-            {
-                while (reader.Read())
-                    results.Add(Convert.ToString(reader.GetValue(0)));
-            } while (reader.NextResult());
-            return results;
-        }
+        private static List<string> Query(string sql, params object[] values) =>
+            Schema.Query(new MySqlConnection(ConnectionString), sql, values);
 
         private static List<string> Tables() =>
             Query("SELECT table_name FROM information_schema.tables WHERE table_schema = DATABASE() ORDER BY table_name");

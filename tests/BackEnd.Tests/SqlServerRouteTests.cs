@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using AutoMate.Utilities.Database;
+using BackEnd.Stubs;
+using Microsoft.Data.Sqlite;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// The SQL Server route, against the SQL Server stand-in on a free port; each test has a SQLite
+    /// file of its own, and reads the result from it.
+    /// </summary>
+    public sealed class SqlServerRouteTests : IDisposable
+    {
+        private static readonly Dictionary<string, (Action<string> Create, Action<string> Clear, Action<string> Drop)> Routes = new()
+        {
+            ["sql"] = (DatabaseManager.CreateTablesViaSQL, DatabaseManager.ClearTablesViaSQL, DatabaseManager.DropTablesViaSQL),
+        };
+
+        private readonly string file = Path.Combine(Path.GetTempPath(), $"backend-{Guid.NewGuid():N}.db");
+        private readonly SqlServerStandIn server;
+
+        public SqlServerRouteTests()
+        {
+            server = new SqlServerStandIn(0, file);
+            server.Start();
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+            SqliteConnection.ClearAllPools();
+            File.Delete(file);
+        }
+
+        private static string ConnectionString(int port) => $"Data Source=127.0.0.1,{port};User ID=sa;Password=any";
+
+        private List<string> Query(string sql, params object[] values) =>
+            Schema.Query(new SqliteConnection("Data Source=" + file), sql, values);
+
+        private List<string> Tables() => Query("SELECT name FROM sqlite_master WHERE type = @p0 ORDER BY name", "table");
+
+        [Theory]
+        [InlineData("sql")]
+        public void Create_MakesEveryTableAndIndex(string route)
+        {
+            Routes[route].Create(ConnectionString(server.Port));
+            Assert.Equal(Schema.Tables, Tables());
+            // SQLite's own indexes for the primary keys have no SQL.
+            Assert.Equal(Schema.Indexes, Query("SELECT name FROM sqlite_master WHERE type = @p0 AND sql IS NOT NULL ORDER BY name", "index"));
+        }
+
+        [Theory]
+        [InlineData("sql")]
+        public void Clear_DeletesTheRows_AndKeepsTheTables(string route)
+        {
+            Routes[route].Create(ConnectionString(server.Port));
+            Query("INSERT INTO bpasystem (ID, SchemaVersion) VALUES (@p0, @p1)", "1", "1.0");
+            Query("INSERT INTO emailfilters (ID, EmailTriggerID) VALUES (@p0, @p1)", "1", "1");
+
+            Routes[route].Clear(ConnectionString(server.Port));
+
+            Assert.Equal(new[] { "0", "0" }, Query("SELECT COUNT(*) FROM bpasystem; SELECT COUNT(*) FROM emailfilters"));
+            Assert.Equal(Schema.Tables, Tables());
+        }
+
+        [Theory]
+        [InlineData("sql")]
+        public void Drop_LeavesNoTable(string route)
+        {
+            Routes[route].Create(ConnectionString(server.Port));
+            Routes[route].Drop(ConnectionString(server.Port));
+            Assert.Empty(Tables());
+        }
+
+        [Fact]
+        public void AWrongPort_ReachesTheCaller()
+        {
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+
+            string wrong = ConnectionString(port) + ";Connect Timeout=2";
+            Assert.ThrowsAny<DbException>(() => DatabaseManager.CreateTablesViaSQL(wrong));
+            Assert.ThrowsAny<DbException>(() => DatabaseManager.ClearTablesViaSQL(wrong));
+            Assert.ThrowsAny<DbException>(() => DatabaseManager.DropTablesViaSQL(wrong));
+        }
+    }
+}
