@@ -1,6 +1,6 @@
 // Part of the driver stand-ins in stubs/: a DbConnection and a DbCommand that hand every call on to
 // a served provider's connection and command, which do the real work. The MySQL stand-in
-// (Devart.Data.MySql) builds on them.
+// (Devart.Data.MySql) and the OLE DB one (System.Data.OleDb) build on them.
 using System.Data;
 using System.Data.Common;
 

@@ -12,14 +12,15 @@ using Xunit;
 namespace BackEnd.Tests
 {
     /// <summary>
-    /// The SQL Server route, against the SQL Server stand-in on a free port; each test has a SQLite
-    /// file of its own, and reads the result from it.
+    /// The SQL Server and OLE DB routes, against the SQL Server stand-in on a free port; each test
+    /// has a SQLite file of its own, and reads the result from it.
     /// </summary>
     public sealed class SqlServerRouteTests : IDisposable
     {
-        private static readonly Dictionary<string, (Action<string> Create, Action<string> Clear, Action<string> Drop)> Routes = new()
+        private static readonly Dictionary<string, (string Provider, Action<string> Create, Action<string> Clear, Action<string> Drop)> Routes = new()
         {
-            ["sql"] = (DatabaseManager.CreateTablesViaSQL, DatabaseManager.ClearTablesViaSQL, DatabaseManager.DropTablesViaSQL),
+            ["sql"] = ("", DatabaseManager.CreateTablesViaSQL, DatabaseManager.ClearTablesViaSQL, DatabaseManager.DropTablesViaSQL),
+            ["oledb"] = ("Provider=MSOLEDBSQL;", DatabaseManager.CreateTablesViaOleDb, DatabaseManager.ClearTablesViaOleDb, DatabaseManager.DropTablesViaOleDb),
         };
 
         private readonly string file = Path.Combine(Path.GetTempPath(), $"backend-{Guid.NewGuid():N}.db");
@@ -38,7 +39,7 @@ namespace BackEnd.Tests
             File.Delete(file);
         }
 
-        private static string ConnectionString(int port) => $"Data Source=127.0.0.1,{port};User ID=sa;Password=any";
+        private static string ConnectionString(int port, string route = "sql") => Routes[route].Provider + $"Data Source=127.0.0.1,{port};User ID=sa;Password=any";
 
         private List<string> Query(string sql, params object[] values) =>
             Schema.Query(new SqliteConnection("Data Source=" + file), sql, values);
@@ -47,9 +48,10 @@ namespace BackEnd.Tests
 
         [Theory]
         [InlineData("sql")]
+        [InlineData("oledb")]
         public void Create_MakesEveryTableAndIndex(string route)
         {
-            Routes[route].Create(ConnectionString(server.Port));
+            Routes[route].Create(ConnectionString(server.Port, route));
             Assert.Equal(Schema.Tables, Tables());
             // SQLite's own indexes for the primary keys have no SQL.
             Assert.Equal(Schema.Indexes, Query("SELECT name FROM sqlite_master WHERE type = @p0 AND sql IS NOT NULL ORDER BY name", "index"));
@@ -57,13 +59,14 @@ namespace BackEnd.Tests
 
         [Theory]
         [InlineData("sql")]
+        [InlineData("oledb")]
         public void Clear_DeletesTheRows_AndKeepsTheTables(string route)
         {
-            Routes[route].Create(ConnectionString(server.Port));
+            Routes[route].Create(ConnectionString(server.Port, route));
             Query("INSERT INTO bpasystem (ID, SchemaVersion) VALUES (@p0, @p1)", "1", "1.0");
             Query("INSERT INTO emailfilters (ID, EmailTriggerID) VALUES (@p0, @p1)", "1", "1");
 
-            Routes[route].Clear(ConnectionString(server.Port));
+            Routes[route].Clear(ConnectionString(server.Port, route));
 
             Assert.Equal(new[] { "0", "0" }, Query("SELECT COUNT(*) FROM bpasystem; SELECT COUNT(*) FROM emailfilters"));
             Assert.Equal(Schema.Tables, Tables());
@@ -71,10 +74,11 @@ namespace BackEnd.Tests
 
         [Theory]
         [InlineData("sql")]
+        [InlineData("oledb")]
         public void Drop_LeavesNoTable(string route)
         {
-            Routes[route].Create(ConnectionString(server.Port));
-            Routes[route].Drop(ConnectionString(server.Port));
+            Routes[route].Create(ConnectionString(server.Port, route));
+            Routes[route].Drop(ConnectionString(server.Port, route));
             Assert.Empty(Tables());
         }
 
@@ -90,6 +94,15 @@ namespace BackEnd.Tests
             Assert.ThrowsAny<DbException>(() => DatabaseManager.CreateTablesViaSQL(wrong));
             Assert.ThrowsAny<DbException>(() => DatabaseManager.ClearTablesViaSQL(wrong));
             Assert.ThrowsAny<DbException>(() => DatabaseManager.DropTablesViaSQL(wrong));
+        }
+
+        [Fact]
+        public void AProviderOtherThanSqlServers_ReachesTheCaller()
+        {
+            string access = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=repository.accdb";
+            Assert.Throws<InvalidOperationException>(() => DatabaseManager.CreateTablesViaOleDb(access));
+            Assert.Throws<InvalidOperationException>(() => DatabaseManager.ClearTablesViaOleDb(access));
+            Assert.Throws<InvalidOperationException>(() => DatabaseManager.DropTablesViaOleDb(access));
         }
     }
 }
