@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using AutoMate.Utilities.Database;
 
@@ -16,6 +18,16 @@ namespace BackEnd.Tests
 
         public static IEnumerable<string> TablesOf(IEnumerable<string> statements) =>
             statements.Select(s => Regex.Match(s, @"^CREATE TABLE\s+""?(\w+)")).Where(m => m.Success).Select(m => m.Groups[1].Value).OrderBy(t => t, StringComparer.Ordinal);
+
+        /// <summary>A port on 127.0.0.1 that nothing listens on.</summary>
+        public static int ClosedPort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
 
         /// <summary>Runs SQL on the given connection, then closes it; returns the first column of every row.</summary>
         public static List<string> Query(DbConnection conn, string sql, params object[] values)

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using AutoMate.Utilities.Database;
 using BackEnd.Stubs;
 using Microsoft.Data.Sqlite;
@@ -85,12 +83,7 @@ namespace BackEnd.Tests
         [Fact]
         public void AWrongPort_ReachesTheCaller()
         {
-            var closed = new TcpListener(IPAddress.Loopback, 0);
-            closed.Start();
-            int port = ((IPEndPoint)closed.LocalEndpoint).Port;
-            closed.Stop();
-
-            string wrong = ConnectionString(port) + ";Connect Timeout=2";
+            string wrong = ConnectionString(Schema.ClosedPort()) + ";Connect Timeout=2";
             Assert.ThrowsAny<DbException>(() => DatabaseManager.CreateTablesViaSQL(wrong));
             Assert.ThrowsAny<DbException>(() => DatabaseManager.ClearTablesViaSQL(wrong));
             Assert.ThrowsAny<DbException>(() => DatabaseManager.DropTablesViaSQL(wrong));
