@@ -9,7 +9,7 @@ using AutoMate.Utilities.Database;
 
 namespace BackEnd.Tests
 {
-    /// <summary>What the repository holds, read from the statement set, sorted by name.</summary>
+    /// <summary>What the repository holds, read from the statement set and sorted by name, and what the route tests share.</summary>
     internal static class Schema
     {
         public static readonly string[] Tables = TablesOf(DatabaseManager.GetTableCreationCommands_SQL().Values).ToArray();
