@@ -3,6 +3,7 @@
 # script installs where it is missing, starts under a temporary folder and stops again.
 set -u
 cd "$(dirname "$0")"
+export PATH="$PATH:/usr/sbin:/sbin"
 
 if ! command -v mariadbd >/dev/null; then
   apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y mariadb-server || exit 1
@@ -28,4 +29,7 @@ GRANT ALL PRIVILEGES ON *.* TO 'backend'@'127.0.0.1';
 SQL
 
 export BACKEND_MYSQL="Host=127.0.0.1;Port=$port;User Id=backend;Password=backend;Database=backend_test"
-dotnet test "$@"
+dotnet test "$@" | tee "$dir/test.log"
+status=${PIPESTATUS[0]}
+sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\), Skipped: *\([0-9]*\).*/tests: \2 passed, \1 failed, \3 skipped/p' "$dir/test.log"
+exit "$status"
