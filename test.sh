@@ -5,7 +5,7 @@ set -u
 cd "$(dirname "$0")"
 export PATH="$PATH:/usr/sbin:/sbin"
 
-if ! command -v mariadbd >/dev/null; then
+if ! dpkg -s mariadb-server >/dev/null 2>&1; then
   apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y mariadb-server || exit 1
 fi
 
