@@ -48,11 +48,15 @@ namespace BackEnd.Tests
             Query("INSERT INTO folderconstructs (ResourceID) VALUES (@p0)", "1");
             Query("INSERT INTO taskstepevents (ID) VALUES (@p0)", "1");
             Query("INSERT INTO emailfilters (ID, EmailTriggerID) VALUES (@p0, @p1)", "1", "1");
+            Query("INSERT INTO emailtriggerconstructs (ResourceID) VALUES (@p0)", "1");
+            Query("INSERT INTO instances (ID, Status, ResultCode, ResultText, Scheduled, Reactive, TriggerType) " +
+                "VALUES (@p0, @p1, @p1, @p0, @p1, @p1, @p1)", "1", 0);
 
             DatabaseManager.ClearTablesViaMySql(ConnectionString);
 
-            Assert.Equal(new[] { "0", "0", "0", "0" }, Query("SELECT COUNT(*) FROM bpasystem; SELECT COUNT(*) FROM folderconstructs; " +
-                "SELECT COUNT(*) FROM taskstepevents; SELECT COUNT(*) FROM emailfilters"));
+            Assert.Equal(new[] { "0", "0", "0", "0", "0", "0" }, Query("SELECT COUNT(*) FROM bpasystem; SELECT COUNT(*) FROM folderconstructs; " +
+                "SELECT COUNT(*) FROM taskstepevents; SELECT COUNT(*) FROM emailfilters; " +
+                "SELECT COUNT(*) FROM emailtriggerconstructs; SELECT COUNT(*) FROM instances"));
             Assert.Equal(Schema.Tables, Tables());
         }
 

@@ -63,10 +63,16 @@ namespace BackEnd.Tests
             Routes[route].Create(ConnectionString(server.Port, route));
             Query("INSERT INTO bpasystem (ID, SchemaVersion) VALUES (@p0, @p1)", "1", "1.0");
             Query("INSERT INTO emailfilters (ID, EmailTriggerID) VALUES (@p0, @p1)", "1", "1");
+            Query("INSERT INTO emailtriggerconstructs (ResourceID) VALUES (@p0)", "1");
+            // The stand-in keeps RowID's IDENTITY as a plain NOT NULL column, so these inserts give it.
+            Query("INSERT INTO taskstepevents (RowID, ID) VALUES (@p0, @p1)", 1, "1");
+            Query("INSERT INTO instances (RowID, ID, Status, ResultCode, ResultText, Scheduled, Reactive, TriggerType) " +
+                "VALUES (@p0, @p1, @p0, @p0, @p1, @p0, @p0, @p0)", 1, "1");
 
             Routes[route].Clear(ConnectionString(server.Port, route));
 
-            Assert.Equal(new[] { "0", "0" }, Query("SELECT COUNT(*) FROM bpasystem; SELECT COUNT(*) FROM emailfilters"));
+            Assert.Equal(new[] { "0", "0", "0", "0", "0" }, Query("SELECT COUNT(*) FROM bpasystem; SELECT COUNT(*) FROM emailfilters; " +
+                "SELECT COUNT(*) FROM emailtriggerconstructs; SELECT COUNT(*) FROM taskstepevents; SELECT COUNT(*) FROM instances"));
             Assert.Equal(Schema.Tables, Tables());
         }
 
