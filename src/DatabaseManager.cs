@@ -572,7 +572,7 @@ namespace AutoMate.Utilities.Database
                         }
                         // Drops that fail are ignored without a message, so a partial drop cannot
                         // be told apart from a full one.
-                        int rowsAffected = command.ExecuteNonQuery();
+                        command.ExecuteNonQuery();
                     }
                     catch (Exception)
                     {
